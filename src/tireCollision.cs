@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// On the cars' wheels; enemies lose it.
+/// </summary>
+public class tireCollision : MonoBehaviour {
+}
