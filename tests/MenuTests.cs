@@ -44,6 +44,7 @@ public class MenuTests
 		cars.previousCar();
 		cars.nextCar();
 		cars.nextCar();
+		cars.previousCar();
 		Assert.Equal("American Muscle", Text("selectedCarName"));
 		Scenes.Run(0.3f);
 		cars.nextCar();
@@ -93,6 +94,7 @@ public class MenuTests
 	public void GunScreenSlidesInAndTheCarScreenBackWithTheChosenGun()
 	{
 		float width = X("gunsScreen");
+		gunsSelection.gunSelected = "Riffle";
 		guns.onClickGunsScreen();
 		Scenes.Run(0.5f);
 		Assert.Equal((0f, -width), (X("gunsScreen"), X("carSelectionScreen")));
