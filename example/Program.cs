@@ -46,11 +46,11 @@ Console.WriteLine($"8. 2 s of driving: {player.name} at x = {X(player):0.0}, cam
 Console.WriteLine($"9. {enemy.name} from the screen start to 20 past its end: kinematic {enemy.GetComponent<Rigidbody2D>().isKinematic}, motor {Motor(enemy)}, x = {X(enemy):0.0}");
 
 GameObject coin = GameObject.FindGameObjectsWithTag("coins")[0];
-Touch(coin, GameObject.Find(player.name + "/FrontWheel").GetComponent<Collider2D>());
+Touch(coin, Scenes.Get<Collider2D>(player.name + "/FrontWheel"));
 Console.WriteLine($"10. coin touched by the FrontWheel: sound {coin.GetComponent<AudioSource>().isPlaying}, parked at x = {X(coin):0.0}, coins {SecurePlayerPrefs.GetInt("coins")}");
 
 GameObject designCoin = GameObject.Find("designCoins/designCoin");
-Touch(designCoin, GameObject.Find(player.name + "/RearWheel").GetComponent<Collider2D>());
+Touch(designCoin, Scenes.Get<Collider2D>(player.name + "/RearWheel"));
 Console.WriteLine($"11. design coin touched by the RearWheel: scale {designCoin.transform.localScale.x}, collider on {designCoin.GetComponent<Collider2D>().enabled}, coins {SecurePlayerPrefs.GetInt("coins")}");
 Scenes.Run(2);
 Console.WriteLine($"    its group 5 units past the left edge: scale {designCoin.transform.localScale.x}, collider on {designCoin.GetComponent<Collider2D>().enabled}, y = {designCoin.transform.position.y:0.00}");
