@@ -106,9 +106,8 @@ public class gunsSelection : MonoBehaviour {
 
 	public void onClickPurchaseAmmo()
 	{
-		// Needs strictly more than 50 coins, so a balance of exactly 50 cannot buy. Each purchase
-		// costs 50 coins for 1 round.
-		if(SecurePlayerPrefs.GetInt("coins") > 50)
+		// Needs at least 50 coins. Each purchase costs 50 coins for 1 round.
+		if(SecurePlayerPrefs.GetInt("coins") >= 50)
 		{
 			SecurePlayerPrefs.SetInt("coins",SecurePlayerPrefs.GetInt("coins") - 50);
 			SecurePlayerPrefs.SetInt("ammoCount",SecurePlayerPrefs.GetInt("ammoCount")+1);

@@ -115,12 +115,15 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void FiftyCoinsBuyNothing()
+	public void FiftyCoinsBuyTheLastRoundAndFortyNineNothing()
 	{
 		SecurePlayerPrefs.SetInt("coins", 50);
 		guns.onClickPurchaseAmmo();
-		Assert.Equal((50, 0), (SecurePlayerPrefs.GetInt("coins"), SecurePlayerPrefs.GetInt("ammoCount")));
-		Assert.Equal("0", Text("noOfAmmo"));
+		Assert.Equal((0, 1), (SecurePlayerPrefs.GetInt("coins"), SecurePlayerPrefs.GetInt("ammoCount")));
+		SecurePlayerPrefs.SetInt("coins", 49);
+		guns.onClickPurchaseAmmo();
+		Assert.Equal((49, 1), (SecurePlayerPrefs.GetInt("coins"), SecurePlayerPrefs.GetInt("ammoCount")));
+		Assert.Equal("1", Text("noOfAmmo"));
 	}
 
 	[Fact]
