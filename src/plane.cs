@@ -96,7 +96,7 @@ public class plane : MonoBehaviour {
 	void coinsManager()
 	{
 		// A new row height every 10 coins. Random.Range(0,3) gives 0, 1 or 2, so y is 0, 3 or 6.
-		if(coinRowLength == 10)
+		if(coinRowLength >= 10)
 		{
 			coinYcoord = Random.Range(0,3)*3;
 			coinRowLength = 0;

@@ -195,6 +195,22 @@ public class GamePlayTests
 	}
 
 	[Fact]
+	public void PlaneLaysANewCoinRowHeightAfterTenCoinsAlsoWithMoreCoinsThanARow()
+	{
+		for (int i = 0; i < 7; i++)
+			Scenes.Make("coin", null, typeof(Rigidbody2D)).tag = "coins";
+		Random.InitState(1);
+		Touch("Plane");
+		var heights = new System.Collections.Generic.HashSet<float>();
+		for (int i = 0; i < 50; i++)
+		{
+			Scenes.Run(0.1f);
+			heights.UnionWith(GameObject.FindGameObjectsWithTag("coins").Select(coin => coin.transform.position.y));
+		}
+		Assert.True(heights.Count > 1);
+	}
+
+	[Fact]
 	public void PlaneClimbsOnLeftAndDescendsOnRightNoLowerThanMinusThree()
 	{
 		GameObject flyer = GameObject.Find("Plane");

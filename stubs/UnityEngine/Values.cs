@@ -78,6 +78,7 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random random = new System.Random();
+		public static void InitState(int seed) => random = new System.Random(seed);
 		public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
 		public static int Range(int min, int max) => random.Next(min, max);
 	}
